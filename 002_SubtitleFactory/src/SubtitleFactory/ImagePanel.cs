@@ -68,6 +68,14 @@ namespace SubtitleFactory
 
         public AudioScrollBar AudioScrollBar { get {return audioScrollBar1;} }
 
+        /// <summary>
+        /// The sentence that PlayNode ends, 0 when there is none.
+        /// </summary>
+        public int PlaySentence
+        {
+            get { return this._mNodes.IndexOf(PlayNode) / 2; }
+        }
+
         private float zoom = 1.0f;
 
         public float Zoom
@@ -183,6 +191,9 @@ namespace SubtitleFactory
 
         protected override void OnResize(EventArgs e)
         {
+            // Mono scales the control for its font inside InitializeComponent, before hScrollBar1 is set.
+            if (hScrollBar1 == null)
+                return;
             displayScrollbar();
             setScrollbarValues();
             base.OnResize(e);
