@@ -20,6 +20,7 @@ namespace FastColoredTextBoxNS
         private const int GutterWidth = 36;
         private readonly RichTextBox editor;
         private Color lineNumberColor = Color.Teal;
+        private int highlightedLine = -1;
 
         public FastColoredTextBox()
         {
@@ -78,10 +79,11 @@ namespace FastColoredTextBoxNS
         }
 
         /// <summary>
-        /// Selects line iLine, which stays highlighted, and scrolls it into view.
+        /// Selects line iLine, marks its number in the gutter and scrolls it into view.
         /// </summary>
         public void Navigate(int iLine)
         {
+            highlightedLine = iLine;
             string[] lines = editor.Text.Split('\n');
             int start = 0;
             for (int i = 0; i < iLine && i < lines.Length; i++)
@@ -121,6 +123,13 @@ namespace FastColoredTextBoxNS
             {
                 if (infos[i].startY >= -Font.Height && infos[i].startY <= Height)
                 {
+                    if (i == highlightedLine)
+                    {
+                        using (var brush = new SolidBrush(Color.FromArgb(80, lineNumberColor)))
+                        {
+                            e.Graphics.FillRectangle(brush, 0, infos[i].startY, GutterWidth, Font.Height);
+                        }
+                    }
                     TextRenderer.DrawText(e.Graphics, (i + 1).ToString(), Font,
                         new Rectangle(0, infos[i].startY, GutterWidth - 4, Font.Height), lineNumberColor,
                         TextFormatFlags.Right | TextFormatFlags.NoPadding);

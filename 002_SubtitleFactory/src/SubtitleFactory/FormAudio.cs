@@ -126,10 +126,16 @@ namespace SubtitleFactory
             imagePanel1.save(fastColoredTextBox1, fileName);
         }
 
+        /// <summary>
+        /// The canvas is the base canvas scaled by the zoom, and the view's left edge keeps its time.
+        /// </summary>
         public void setZoom(float zoom)
         {
+            float oldZoom = imagePanel1.Zoom;
             imagePanel1.Zoom = zoom;
             imagePanel1.CanvasSize = new Size((int)(imagePanel1.baseCanvasSize.Width * imagePanel1.Zoom), imagePanel1.baseCanvasSize.Height);
+            HScrollBar bar = imagePanel1.hScrollBar1;
+            bar.Value = imagePanel1.CanvasSize.Width > imagePanel1.Width ? Math.Min((int)(bar.Value * imagePanel1.Zoom / oldZoom), bar.Maximum) : 0;
         }
 
         private List<string> getTextLines()

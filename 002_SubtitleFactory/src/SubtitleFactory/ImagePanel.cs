@@ -312,7 +312,7 @@ namespace SubtitleFactory
                     // draw horizontal line
                     int y = this.WaveFormRendererSettings.TopHeight;
                     int xPixel = 0;
-                    int width1 = viewRectWidth < this.baseCanvasSize.Width ? viewRectWidth : this.baseCanvasSize.Width;
+                    int width1 = viewRectWidth < this.canvasSize.Width ? viewRectWidth : this.canvasSize.Width;
 
                     // The first peak drawn is the scroll offset in zoom-1 units, and each peak is
                     // drawn PixelsPerPeak times.
@@ -322,7 +322,7 @@ namespace SubtitleFactory
 
                     float heightRatio = this.Owner.configData.genNodeSetting.height;
                     int oldLine = (int)Math.Pow(2, 27) - 1;  //小于这个数的行不打印，提速
-                    while ((xPixel < width1))
+                    while ((xPixel * zoom < width1))
                     {
                         int x = (int)(xPixel * zoom);
                         if(firstPeakIndex >= this.PeakInfos.Count) 
@@ -454,7 +454,7 @@ namespace SubtitleFactory
         {
             viewRectWidth = this.Width;
             viewRectHeight = this.Height;
-            if (this.WaveFormRendererSettings == null || viewRectWidth > (canvasSize.Width * zoom))
+            if (this.WaveFormRendererSettings == null || viewRectWidth > canvasSize.Width)
             {
                 this.hScrollBar1.Visible = false;
                 viewRectHeight = this.Height;
@@ -538,7 +538,7 @@ namespace SubtitleFactory
                 // bounds and _CanDrag are checked before the node moves.
                 float diff = e.X + hScrollBar1.Value - this._mDraggedNode.X * zoom;
                 if ((this._mDraggedNode.X + diff / zoom) >= 0
-                    && (this._mDraggedNode.X + diff / zoom - hScrollBar1.Value) <= viewRectWidth
+                    && ((this._mDraggedNode.X + diff / zoom) * zoom - hScrollBar1.Value) <= viewRectWidth
                     && this._CanDrag(_mDraggedNode, this._mDraggedNode.X + diff / zoom))
                 {
                     this.startLocation = e.Location;
@@ -563,8 +563,8 @@ namespace SubtitleFactory
                     else
                     {
                         // When showTime is not "Y", the tip shows the raw peak level under the
-                        // cursor instead of a time.
-                        _mToolTipText_Time = string.Concat(PeakInfos.ElementAt(e.X + hScrollBar1.Value).Max);
+                        // cursor instead of a time, or the last peak's right of the waveform.
+                        _mToolTipText_Time = string.Concat(PeakInfos.ElementAt(Math.Min((int)((e.X + hScrollBar1.Value) / zoom), PeakInfos.Count - 1)).Max);
                     }
                     this.Invalidate();
 
@@ -935,16 +935,16 @@ namespace SubtitleFactory
             {
                 for (int i = 0; i < srts.Count; i++)
                 {
-                    // Time maps to X as ms * canvasSize.Width / total ms. Example: 1500 ms of
+                    // Time maps to X as ms * baseCanvasSize.Width / total ms. Example: 1500 ms of
                     // 60000 on a 6000-wide canvas gives X = 150. A null or empty list falls back
                     // to silence detection.
-                    float x = (float)(srts.ElementAt(i).sTime.TotalMilliseconds * canvasSize.Width
+                    float x = (float)(srts.ElementAt(i).sTime.TotalMilliseconds * baseCanvasSize.Width
                         / Owner.audioFileReader.TotalTime.TotalMilliseconds);
                     _mNodes.Add(new Node() { X = x, bStart = true });
-                    int iS = (int)(Owner.audioFileReader.TotalTime.TotalMilliseconds * _mNodes.ElementAt(i).X / canvasSize.Width);
+                    int iS = (int)(Owner.audioFileReader.TotalTime.TotalMilliseconds * _mNodes.ElementAt(i).X / baseCanvasSize.Width);
                     TimeSpan ss = TimeSpan.FromTicks(iS * 10000L);
 
-                    x = (float)(srts.ElementAt(i).eTime.TotalMilliseconds * canvasSize.Width
+                    x = (float)(srts.ElementAt(i).eTime.TotalMilliseconds * baseCanvasSize.Width
                         / Owner.audioFileReader.TotalTime.TotalMilliseconds);
                     _mNodes.Add(new Node() { X = x, bStart = false });
                 }
@@ -1174,8 +1174,8 @@ namespace SubtitleFactory
                     MessageBox.Show("插入位置距离起始点太近，请向后移动！");
                     return;
                 }
-                _mNodes.Add(new Node() { X = (MouseRightClickX - Node.Length()), bStart = true });
-                _mNodes.Add(new Node() { X = (MouseRightClickX + Node.Length()), bStart = false });
+                _mNodes.Add(new Node() { X = (MouseRightClickX - Node.Length()) / zoom, bStart = true });
+                _mNodes.Add(new Node() { X = (MouseRightClickX + Node.Length()) / zoom, bStart = false });
                 Owner.insertLine(getNodeIndexByPos(0));
             }
 
@@ -1255,7 +1255,8 @@ namespace SubtitleFactory
             if (_mNodes.Count > 1)
             {
                 int index = getNodeIndexByPos(MouseRightClickX);
-                if (index < _mNodes.Count - 1)
+                // A click before the first sentence has no end before it to join.
+                if (0 < index && index < _mNodes.Count - 1)
                 {
                     int curIndex = _mNodes.IndexOf(PlayNode);
                     
@@ -1282,7 +1283,9 @@ namespace SubtitleFactory
                         _mNodes.RemoveAt(index);
                     }
                     
-                    Owner.mergeLine(index / 2, false);
+                    // In a gap the sentence before it (index - 1) / 2 takes the next one, as inside a
+                    // sentence.
+                    Owner.mergeLine((index - 1) / 2, false);
                     this.Invalidate();
                 }
             }
@@ -1333,10 +1336,10 @@ namespace SubtitleFactory
                 {
                     int index = i / 2;
                     code.AppendLine(string.Format("{0}", index + 1));
-                    int iS = (int)(Owner.audioFileReader.TotalTime.TotalMilliseconds / canvasSize.Width * _mNodes.ElementAt(i).X);
+                    int iS = (int)Math.Round(Owner.audioFileReader.TotalTime.TotalMilliseconds / baseCanvasSize.Width * _mNodes.ElementAt(i).X);
                     TimeSpan ss = TimeSpan.FromTicks(iS * 10000L);
                     string sss = string.Format("{0:d2}:{1:d2}:{2:d2},{3:d3}", ss.Hours, ss.Minutes, ss.Seconds, ss.Milliseconds);
-                    iS = (int)(Owner.audioFileReader.TotalTime.TotalMilliseconds / canvasSize.Width * _mNodes.ElementAt(i + 1).X);
+                    iS = (int)Math.Round(Owner.audioFileReader.TotalTime.TotalMilliseconds / baseCanvasSize.Width * _mNodes.ElementAt(i + 1).X);
                     ss = TimeSpan.FromTicks(iS * 10000L);
                     string eee = string.Format("{0:d2}:{1:d2}:{2:d2},{3:d3}", ss.Hours, ss.Minutes, ss.Seconds, ss.Milliseconds);
 
