@@ -116,7 +116,7 @@ namespace Tests
                 Assert.Equal("[49 131] [179 261] [309 391]", editor.Nodes());
                 Assert.Equal(saved, editor.Save());
                 // Times off the 10 ms grid come back to the millisecond.
-                string odd = "1\n00:00:00,507 --> 00:00:01,303\nx\n\n".Replace("\n", Environment.NewLine);
+                string odd = "1\n00:00:01,837 --> 00:00:03,903\nx\n\n".Replace("\n", Environment.NewLine);
                 editor.Form.openSrt(editor.WriteSrt(odd));
                 Assert.Equal(odd, editor.Save());
             }
@@ -174,9 +174,13 @@ namespace Tests
             using (var editor = new Editor())
             {
                 editor.OpenAndFind("a", "b", "c");
+                editor.Panel.playByLineNO(1);
                 editor.RightClick(200, "删除当前位置所在句子");
                 Assert.Equal("[49 131] [309 391]", editor.Nodes());
                 Assert.Equal(new[] { "a", "c" }, editor.Lines());
+                // The deleted sentence was playing, so 上一句 starts again from the first.
+                editor.Menu("上一句");
+                Assert.Equal(0, editor.Panel.PlaySentence);
             }
         }
 

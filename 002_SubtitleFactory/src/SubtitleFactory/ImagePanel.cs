@@ -1192,6 +1192,9 @@ namespace SubtitleFactory
                 int index = getNodeIndexByPos(MouseRightClickX);
                 if (index < _mNodes.Count && !this._mNodes.ElementAt(index).bStart)
                 {
+                    // As in the merges, PlayNode must not be left on a removed end.
+                    if (PlayNode == _mNodes.ElementAt(index))
+                        PlayNode = null;
                     _mNodes.RemoveAt(index);
                     // The end at index is removed first so that index - 1 still points at its
                     // start.
