@@ -86,6 +86,8 @@ namespace Tests
                 editor.Panel.Refresh();
                 Assert.Equal(880, editor.Panel.CanvasSize.Width);
                 Assert.Equal(atOne, editor.Save());
+                editor.Form.openSrt(editor.WriteSrt(atOne));
+                Assert.Equal("[49 131] [179 261] [309 391]", editor.Nodes());
                 editor.Mouse("OnMouseClick", MouseButtons.Left, 400, 10);
                 Assert.InRange(Now(editor), 2000, 2060);
                 Assert.Equal(1, editor.Panel.PlaySentence);
