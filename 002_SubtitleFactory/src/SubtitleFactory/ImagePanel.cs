@@ -563,7 +563,7 @@ namespace SubtitleFactory
                     else
                     {
                         // When showTime is not "Y", the tip shows the raw peak level under the
-                        // cursor instead of a time, or the last peak's right of the waveform.
+                        // cursor instead of a time; right of the waveform it shows the last peak.
                         _mToolTipText_Time = string.Concat(PeakInfos.ElementAt(Math.Min((int)((e.X + hScrollBar1.Value) / zoom), PeakInfos.Count - 1)).Max);
                     }
                     this.Invalidate();
