@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace FastColoredTextBoxNS
@@ -73,9 +74,17 @@ namespace FastColoredTextBoxNS
             }
         }
 
+        /// <summary>
+        /// The text of each line; an empty text has one empty line.
+        /// </summary>
+        public IList<string> Lines
+        {
+            get { return editor.Text.Split('\n').Select(line => line.TrimEnd('\r')).ToList(); }
+        }
+
         public string GetLineText(int iLine)
         {
-            return editor.Text.Split('\n')[iLine].TrimEnd('\r');
+            return Lines[iLine];
         }
 
         /// <summary>

@@ -94,6 +94,15 @@ namespace SubtitleFactory
                 setTextLines(srts.Select(srt => srt.text).ToList());
             }
             // With no sentences this falls back to detection.
+            genNodes(srts);
+        }
+
+        /// <summary>
+        /// Places the markers from the subtitles, or by detection for null or none, and forgets the
+        /// sentence last played.
+        /// </summary>
+        private void genNodes(List<Srt> srts)
+        {
             imagePanel1.GenNodes(srts);
             imagePanel1.Init();
             imagePanel1.Invalidate();
@@ -140,7 +149,7 @@ namespace SubtitleFactory
 
         private List<string> getTextLines()
         {
-            return Enumerable.Range(0, fastColoredTextBox1.LineInfos.Count).Select(fastColoredTextBox1.GetLineText).ToList();
+            return fastColoredTextBox1.Lines.ToList();
         }
 
         private void setTextLines(List<string> lines)
@@ -251,9 +260,7 @@ namespace SubtitleFactory
         private void genNodesClick(object sender, EventArgs e)
         {
             // The list overload reloads the thresholds from the settings, then falls back to detection.
-            imagePanel1.GenNodes(null);
-            imagePanel1.Init();
-            imagePanel1.Invalidate();
+            genNodes(null);
         }
 
         private void playClick(object sender, EventArgs e)
