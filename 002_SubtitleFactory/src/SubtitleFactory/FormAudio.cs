@@ -212,15 +212,10 @@ namespace SubtitleFactory
         }
 
         /// <summary>
-        /// Shows 播放 when bShow, else 暂停. The play timer calls this from a pool thread.
+        /// Shows 播放 when bShow, else 暂停.
         /// </summary>
         public void showPlayButton(bool bShow)
         {
-            if (InvokeRequired)
-            {
-                BeginInvoke(new Action<bool>(showPlayButton), bShow);
-                return;
-            }
             playMenuItem.Text = bShow ? "播放" : "暂停";
         }
 

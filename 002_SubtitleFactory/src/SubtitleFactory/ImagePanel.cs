@@ -176,6 +176,7 @@ namespace SubtitleFactory
             // it.
             PlayTimer = new System.Timers.Timer(10);
             PlayTimer.Elapsed += new ElapsedEventHandler(PlayTimerCallback);
+            PlayTimer.SynchronizingObject = this;
             PlayTimer.AutoReset = true;
             PlayTimer.Enabled = true;
             PlayTimer.Stop();
@@ -1066,7 +1067,7 @@ namespace SubtitleFactory
         public void PlayTimerCallback(object sender, ElapsedEventArgs e)
         {
 
-            // Elapsed fires on a thread-pool thread because no SynchronizingObject is set. This
+            // Elapsed runs on the UI thread, as SynchronizingObject is this panel. This
             // method only sets fields and calls Invalidate. The scroll changes wait for DrawTime
             // in the next paint.
             int wp = (int)(Owner.audioFileReader.CurrentTime.TotalMilliseconds / Owner.audioFileReader.TotalTime.TotalMilliseconds * baseCanvasSize.Width);
