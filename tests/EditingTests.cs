@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DarkUI.Forms;
 using NAudioTest;
@@ -190,6 +192,9 @@ namespace Tests
             using (var editor = new Editor())
             {
                 editor.OpenAndFind("a", "b", "c");
+                // The last sentence has no next one to take.
+                editor.Panel.mergeLine(2, false);
+                Assert.Equal("[49 131] [179 261] [309 391]", editor.Nodes());
                 editor.RightClick(200, "当前句子与上一句合并");
                 Assert.Equal("[49 261] [309 391]", editor.Nodes());
                 Assert.Equal(new[] { "a b", "c" }, editor.Lines());
@@ -200,12 +205,13 @@ namespace Tests
         }
 
         [Fact]
-        public void MergeWithTheNextFromAGapJoinsTheSentencesAroundIt()
+        public void MergeFromAGapJoinsTheSentencesAroundItAndBeforeOrAfterThemDoesNothing()
         {
             using (var editor = new Editor())
             {
                 editor.OpenAndFind("a", "b", "c");
                 editor.RightClick(20, "当前句子与下一句合并");
+                editor.RightClick(420, "当前句子与上一句合并");
                 Assert.Equal("[49 131] [179 261] [309 391]", editor.Nodes());
                 editor.RightClick(155, "当前句子与下一句合并");
                 Assert.Equal("[49 261] [309 391]", editor.Nodes());
@@ -244,19 +250,44 @@ namespace Tests
         }
 
         [Fact]
-        public void OkWritesTheBoxesAndAnEmptyNumberFailsAsFloatParseDoes()
+        public void OkWritesTheBoxesInTheUsersCultureAndRefusesAnEmptyNumberWritingNothing()
         {
-            using (var editor = new Editor())
-            using (var dialog = new DialogSetting(DarkDialogButton.OkCancel))
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                dialog.init(editor.Form);
-                Editor.Get<TextBox>(dialog, "darkTextBoxPeak").Text = "0.2";
-                Editor.Get<RadioButton>(dialog, "darkRadioButtonPeak").Checked = true;
-                Editor.Call(dialog, "btnOk_Click", dialog, EventArgs.Empty);
-                Assert.Equal(0.2f, editor.Form.configData.genNodeSetting.peak);
-                Assert.Equal("N", editor.Form.configData.genNodeSetting.showTime);
-                Editor.Get<TextBox>(dialog, "darkTextBoxStartFilter").Text = "";
-                Assert.Throws<FormatException>(() => Editor.Call(dialog, "btnOk_Click", dialog, EventArgs.Empty));
+                using (var editor = new Editor())
+                using (var dialog = new DialogSetting(DarkDialogButton.OkCancel))
+                {
+                    dialog.init(editor.Form);
+                    Editor.Call(dialog, "DefaultClick", dialog, EventArgs.Empty);
+                    Editor.Get<TextBox>(dialog, "darkTextBoxPeak").Text = "0,2";
+                    Editor.Get<RadioButton>(dialog, "darkRadioButtonPeak").Checked = true;
+                    Editor.Call(dialog, "btnOk_Click", dialog, EventArgs.Empty);
+                    Assert.Equal(0.009f, editor.Form.configData.genNodeSetting.sFilter);
+                    Assert.Equal(0.2f, editor.Form.configData.genNodeSetting.peak);
+                    Assert.Equal("N", editor.Form.configData.genNodeSetting.showTime);
+
+                    string saved = File.ReadAllText(Editor.ConfigPath);
+                    Editor.Get<TextBox>(dialog, "darkTextBoxHeight").Text = "0,5";
+                    Editor.Get<TextBox>(dialog, "darkTextBoxPeak").Text = "";
+                    Editor.Get<RadioButton>(dialog, "darkRadioButtonFileName").Checked = true;
+                    bool told = false;
+                    Editor.OnDialog<Form>(box =>
+                    {
+                        told = true;
+                        box.Close();
+                    }, box => box.Modal && box != dialog);
+                    Editor.Call(dialog, "btnOk_Click", dialog, EventArgs.Empty);
+                    Assert.True(told);
+                    Assert.Equal(1f, editor.Form.configData.genNodeSetting.height);
+                    Assert.True(editor.Form.configData.generalSetting.bShowPath);
+                    Assert.Equal(saved, File.ReadAllText(Editor.ConfigPath));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

@@ -156,14 +156,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the action on the first open form of type T as soon as a modal dialog shows it.
+        /// Runs the action on the first open form of type T (that fits, if given) as soon as a modal dialog shows it.
         /// </summary>
-        public static void OnDialog<T>(Action<T> action) where T : Form
+        public static void OnDialog<T>(Action<T> action, Func<T, bool> fits = null) where T : Form
         {
             Timer timer = new Timer() { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(fits ?? (form => true));
                 if (dialog != null && dialog.Visible)
                 {
                     timer.Dispose();

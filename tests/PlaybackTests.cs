@@ -26,6 +26,11 @@ namespace Tests
                 Assert.Equal(1, Editor.Get<int>(editor.TextBox, "highlightedLine"));
                 Assert.True(editor.WaitFor(() => editor.Form.waveOut.PlaybackState == PlaybackState.Paused, 3000));
                 Assert.InRange(Now(editor), 2610, 2700);
+                // Finding the sentences again forgets the one playing, so playback pauses.
+                editor.Mouse("OnMouseClick", MouseButtons.Left, 200, 10);
+                editor.Menu("自动生成");
+                Assert.True(editor.WaitFor(() => editor.Form.waveOut.PlaybackState == PlaybackState.Paused, 3000));
+                Assert.InRange(Now(editor), 2000, 2200);
             }
         }
 
@@ -34,7 +39,13 @@ namespace Tests
         {
             using (var editor = new Editor())
             {
-                editor.OpenAndFind("a", "b", "c");
+                // Before any sentence is found there is nothing to play.
+                editor.Form.openAudio(editor.MakeWav());
+                editor.Panel.lastPlay();
+                editor.Panel.nextPlay();
+                Assert.Equal(PlaybackState.Stopped, editor.Form.waveOut.PlaybackState);
+                editor.Menu("自动生成");
+                editor.TextBox.Text = "a\nb\nc";
                 System.Func<string, int> press = text =>
                 {
                     editor.Menu(text);
@@ -72,6 +83,29 @@ namespace Tests
                 Assert.Equal(1, editor.Panel.PlaySentence);
                 Assert.InRange(Now(editor), 1790, 1850);
                 Assert.False(editor.Panel.playByLineNO(3));
+            }
+        }
+
+        [Fact]
+        public void PlayingScrollsTheSentenceIntoViewWithinTheScrollbar()
+        {
+            using (var editor = new Editor())
+            {
+                editor.OpenAndFind("a", "b", "c");
+                editor.Form.ClientSize = new System.Drawing.Size(400, 500);
+                editor.Form.setZoom(2);
+                HScrollBar bar = editor.Panel.hScrollBar1;
+                Assert.Equal(528, bar.Maximum);
+                // Sentence 2 (358 to 522) starts left of the view and ends in it.
+                bar.Value = 400;
+                editor.Panel.playByLineNO(1);
+                Assert.Equal(348, bar.Value);
+                Assert.True(editor.WaitFor(() => editor.Form.waveOut.PlaybackState == PlaybackState.Paused, 3000));
+                // Playing sentence 3 (618 to 782) from 620 pages past the last view.
+                bar.Value = 150;
+                editor.Mouse("OnMouseClick", MouseButtons.Left, 470, 10);
+                Assert.True(editor.WaitFor(() => editor.Form.waveOut.PlaybackState == PlaybackState.Paused, 3000));
+                Assert.Equal(528, bar.Value);
             }
         }
 

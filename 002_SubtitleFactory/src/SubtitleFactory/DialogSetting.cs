@@ -33,6 +33,15 @@ namespace SubtitleFactory
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
+            // The numbers are read in the current culture, as initWave shows them. If a box holds
+            // no number, the user is told and nothing is written.
+            float sFilter, eFilter, height, peak;
+            if (!float.TryParse(darkTextBoxStartFilter.Text, out sFilter) || !float.TryParse(darkTextBoxEndFilter.Text, out eFilter)
+                || !float.TryParse(darkTextBoxHeight.Text, out height) || !float.TryParse(darkTextBoxPeak.Text, out peak))
+            {
+                MessageBox.Show("请输入数字！");
+                return;
+            }
             ConfigData configData = Owner.configData;
             if(font != null)
             {
@@ -55,12 +64,10 @@ namespace SubtitleFactory
             {
                 configData.colorSetting.idColor = idColor.ToArgb();
             }
-            // float.Parse uses the current culture and throws on an empty or badly formatted box.
-            // No value after the failing line is written in that case.
-            configData.genNodeSetting.sFilter = float.Parse(darkTextBoxStartFilter.Text.ToString());
-            configData.genNodeSetting.eFilter = float.Parse(darkTextBoxEndFilter.Text.ToString());
-            configData.genNodeSetting.height = float.Parse(darkTextBoxHeight.Text.ToString());
-            configData.genNodeSetting.peak = float.Parse(darkTextBoxPeak.Text.ToString());
+            configData.genNodeSetting.sFilter = sFilter;
+            configData.genNodeSetting.eFilter = eFilter;
+            configData.genNodeSetting.height = height;
+            configData.genNodeSetting.peak = peak;
             // showTime is stored as the string "Y" or "N"; initWave treats anything other than "Y"
             // as the peak option.
             configData.genNodeSetting.showTime = darkRadioButtonTime.Checked ? "Y" : "N";
@@ -131,14 +138,17 @@ namespace SubtitleFactory
         /// </summary>
         private void DefaultClick(object sender, EventArgs e)
         {
-            darkTextBoxStartFilter.Text = ".009";
-            darkTextBoxEndFilter.Text = ".009";
-            darkTextBoxPeak.Text = ".05";
+            // In the current culture, as btnOk_Click reads them.
+            darkTextBoxStartFilter.Text = .009f.ToString();
+            darkTextBoxEndFilter.Text = .009f.ToString();
+            darkTextBoxPeak.Text = .05f.ToString();
             darkTextBoxHeight.Text = "1";
             font = new Font("Courier New", 13);
             buttonBackColor.BackColor = backColor = Color.FromArgb(2, 18, 34);
             buttonFontColor.BackColor = fontColor = Color.White;
             buttonID.BackColor = idColor = Color.Gold;
+            darkRadioButtonTime.Checked = true;
+            darkRadioButtonPeak.Checked = false;
             // The restore path selects the path option, while initWave falls back to the file name
             // option when generalSetting is missing.
             darkRadioButtonPath.Checked = true;

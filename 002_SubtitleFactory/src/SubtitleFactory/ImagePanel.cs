@@ -221,15 +221,16 @@ namespace SubtitleFactory
             {
                 bDrawTime = false;
                 this.audioScrollBar1.setCurTime(Owner.audioFileReader.CurrentTime);
-                // Past the right edge the view pages forward one width. Before the left edge it
-                // jumps back to the play head less ENDGAP, never below 0.
+                // Past the right edge the view pages forward one width, never above Maximum. Before
+                // the left edge it jumps back to the play head less ENDGAP, never below 0.
                 if (PlayPosition.X > this.Width + this.hScrollBar1.Value)
                 {
-                    this.hScrollBar1.Value += this.Width;
-                    if (hScrollBar1.Value > hScrollBar1.Maximum)
+                    int value = this.hScrollBar1.Value + this.Width;
+                    if (value > hScrollBar1.Maximum)
                     {
-                        hScrollBar1.Value = hScrollBar1.Maximum;
+                        value = hScrollBar1.Maximum;
                     }
+                    hScrollBar1.Value = value;
                 }
                 else
                 {
@@ -355,16 +356,19 @@ namespace SubtitleFactory
                                             Brush.InterpolationColors = myBlend;
 
 
-                                    g.DrawLine(new Pen(Brush), x, y, x, y - unit);
+                                    Pen pen = new Pen(Brush);
+                                    g.DrawLine(pen, x, y, x, y - unit);
                                     // oldLine starts far beyond any x, so this fill does nothing
                                     // for the first column. After that it covers the columns
                                     // skipped when zoom is above 1. Example: at zoom 2, x goes 0
                                     // then 2, and this loop fills column 1.
                                     for (int j = oldLine; j < x; j++)
                                     {
-                                        g.DrawLine(new Pen(Brush), j, y, j, y - unit);
+                                        g.DrawLine(pen, j, y, j, y - unit);
 
                                     }
+                                    pen.Dispose();
+                                    Brush.Dispose();
                                         
                                 }
                                 unit = this.WaveFormRendererSettings.BottomHeight * firstPeakInfo.Min * heightRatio;
@@ -389,12 +393,15 @@ namespace SubtitleFactory
                                         myBlend.Positions[2] = 0.7F;
                                         myBlend.Positions[3] = 1F;
                                         Brush.InterpolationColors = myBlend;
-                                    g.DrawLine(new Pen(Brush), x , y, x, y - unit - 2);
+                                    Pen pen = new Pen(Brush);
+                                    g.DrawLine(pen, x , y, x, y - unit - 2);
                                     for (int j = oldLine; j < x; j++)
                                     {
-                                        g.DrawLine(new Pen(Brush), j, y, j, y - unit - 2);
+                                        g.DrawLine(pen, j, y, j, y - unit - 2);
 
                                     }
+                                    pen.Dispose();
+                                    Brush.Dispose();
                                    
                                 }
 
@@ -406,8 +413,9 @@ namespace SubtitleFactory
                         firstPeakInfo = nextPeakInfo;
                     }
                    
+                    using (Pen pen = new Pen(Color.FromArgb(182, 201, 195)))
                     {
-                        g.DrawLine( new Pen(Color.FromArgb(182, 201, 195)) , 0, y, width1, y);
+                        g.DrawLine( pen , 0, y, width1, y);
                     }
                 }
             }
@@ -730,6 +738,10 @@ namespace SubtitleFactory
         {
             if (PlayNode == null)
             {
+                if (_mNodes == null || _mNodes.Count < 2)
+                {
+                    return;
+                }
                 PlayNode = this._mNodes.ElementAt(1);
                 PlayPosition.X = this._mNodes.ElementAt(0).X * zoom;
             }
@@ -752,6 +764,10 @@ namespace SubtitleFactory
         {
             if (PlayNode == null)
             {
+                if (_mNodes == null || _mNodes.Count < 2)
+                {
+                    return;
+                }
                 PlayNode = this._mNodes.ElementAt(1);
                 PlayPosition.X = this._mNodes.ElementAt(0).X * zoom;
             }
@@ -812,7 +828,7 @@ namespace SubtitleFactory
                 }
                 else
                 {
-                    hScrollBar1.Value = (int)s - this.Width - ENDGAP;
+                    hScrollBar1.Value = Math.Max((int)s - ENDGAP, 0);
                 }
 
 
@@ -1073,8 +1089,8 @@ namespace SubtitleFactory
             int wp = (int)(Owner.audioFileReader.CurrentTime.TotalMilliseconds / Owner.audioFileReader.TotalTime.TotalMilliseconds * baseCanvasSize.Width);
 
             // wp and PlayNode.X are both in zoom-1 units. Playback pauses once it reaches the end
-            // node chosen as PlayNode.
-            if (wp >= PlayNode.X)
+            // node chosen as PlayNode, or at once when that sentence is gone (Init, delete).
+            if (PlayNode == null || wp >= PlayNode.X)
             {
                 this.PlayTimer.Stop();
                 Owner.waveOut.Pause();
@@ -1217,8 +1233,9 @@ namespace SubtitleFactory
             if (_mNodes.Count > 1)
             {
                 int index = getNodeIndexByPos(MouseRightClickX);
-                // The merge needs a sentence before the click, so index must be at least 2.
-                if (1 < index)
+                // The merge needs a sentence before the click, so index must be at least 2, and one
+                // at or after it, so index must be below Count.
+                if (1 < index && index < _mNodes.Count)
                 {
                     int curIndex = _mNodes.IndexOf(PlayNode);
                     // A start at index means the click is in a gap. Removing the end before the
@@ -1310,7 +1327,7 @@ namespace SubtitleFactory
                 }
                 else
                 {
-                    if (iLine < _mNodes.Count - 1)
+                    if (iLine < _mNodes.Count / 2 - 1)
                     {
                         // The second RemoveAt uses the same index because the next sentence's
                         // start has shifted into it. So this removes the end of line iLine and the
