@@ -256,9 +256,7 @@ namespace SubtitleFactory
             {
 
                 var size = graphics.MeasureString(_mToolTipText_Time, this.Font).ToSize();
-                var rect_Time = new RectangleF(new PointF(_mToolTipMouse.X - size.Width / 2, 20), size);
-                var location_Time = new PointF(rect_Time.Left, rect_Time.Top);
-                rect_Time.Inflate(5, 5);
+                var location_Time = new PointF(_mToolTipMouse.X - size.Width / 2, 20);
 
                 graphics.DrawString(_mToolTipText_Time, this.Font, Brushes.White, location_Time);
                 graphics.DrawLine(this.WaveFormRendererSettings.TipLinePen, new PointF(_mToolTipMouse.X, 0), new PointF(_mToolTipMouse.X, CanvasHeight));
@@ -284,12 +282,8 @@ namespace SubtitleFactory
                 // Turns the node index into a one-based sentence number, so nodes 2 and 3 show
                 // "2".
                 string text = (index / 2 + 1).ToString();
-                var size = graphics.MeasureString(text, this.Font).ToSize();
-                var rect_Time = new RectangleF(new PointF(x1, 5), size);
-                var location_Time = new PointF(rect_Time.Left, rect_Time.Top);
-                rect_Time.Inflate(5, 5);
 
-                graphics.DrawString(text, this.Font, Brushes.White, location_Time);
+                graphics.DrawString(text, this.Font, Brushes.White, new PointF(x1, 5));
             }
             graphics.DrawLine(this.WaveFormRendererSettings.TipLinePen
                     ,new PointF(PlayPosition.X - hScrollBar1.Value, 0)
@@ -302,10 +296,6 @@ namespace SubtitleFactory
                 return;
 
             float width = this.WaveFormRendererSettings.Width * zoom;
-
-            int halfHight = this.WaveFormRendererSettings.TopHeight;
-            float yTop = halfHight;
-            float yBottom = this.WaveFormRendererSettings.BottomHeight;
 
             {
                 // draw background
@@ -564,10 +554,10 @@ namespace SubtitleFactory
                     // ms = total ms / canvas width * zoomed x, and one millisecond is 10000 ticks.
                     // Example: 10 ms per unit at x 150 gives 0:00:01.500.
                     long ticks = (int)(Owner.audioFileReader.TotalTime.TotalMilliseconds / canvasSize.Width * (e.X + hScrollBar1.Value));
-                    TimeSpan dd = new TimeSpan(ticks * 10000);
+                    TimeSpan time = new TimeSpan(ticks * 10000);
                     if ("Y".Equals(Owner.configData.genNodeSetting.showTime))
                     {
-                        _mToolTipText_Time = string.Format("{0:d}:{1:d2}:{2:d2}.{3:d3}", dd.Hours, dd.Minutes, dd.Seconds, dd.Milliseconds);
+                        _mToolTipText_Time = string.Format("{0:d}:{1:d2}:{2:d2}.{3:d3}", time.Hours, time.Minutes, time.Seconds, time.Milliseconds);
                     }
                     else
                     {
@@ -626,7 +616,7 @@ namespace SubtitleFactory
                         }
                         else
                         {
-                            PlayPosition.X = (float)(e.X + hScrollBar1.Value);
+                            PlayPosition.X = e.X + hScrollBar1.Value;
 
                             findPlayNode(PlayPosition.X);
                             play();
@@ -791,13 +781,13 @@ namespace SubtitleFactory
         {
             // iLine is zero-based. Its end node sits at iLine * 2 + 1, and false means that
             // sentence does not exist.
-            int xxiLine = iLine * 2 + 1;
-            if (xxiLine >= this._mNodes.Count)
+            int endIndex = iLine * 2 + 1;
+            if (endIndex >= this._mNodes.Count)
             {
                 return false;
             }
-            PlayNode = this._mNodes.ElementAt(xxiLine);
-            PlayPosition.X = this._mNodes.ElementAt(xxiLine - 1).X * zoom;
+            PlayNode = this._mNodes.ElementAt(endIndex);
+            PlayPosition.X = this._mNodes.ElementAt(endIndex - 1).X * zoom;
             updateScrollbar(PlayPosition.X, PlayNode.X * zoom);
 
             play();
@@ -958,8 +948,6 @@ namespace SubtitleFactory
                     float x = (float)(srts.ElementAt(i).sTime.TotalMilliseconds * baseCanvasSize.Width
                         / Owner.audioFileReader.TotalTime.TotalMilliseconds);
                     _mNodes.Add(new Node() { X = x, bStart = true });
-                    int iS = (int)(Owner.audioFileReader.TotalTime.TotalMilliseconds * _mNodes.ElementAt(i).X / baseCanvasSize.Width);
-                    TimeSpan ss = TimeSpan.FromTicks(iS * 10000L);
 
                     x = (float)(srts.ElementAt(i).eTime.TotalMilliseconds * baseCanvasSize.Width
                         / Owner.audioFileReader.TotalTime.TotalMilliseconds);
@@ -1357,14 +1345,14 @@ namespace SubtitleFactory
                 {
                     int index = i / 2;
                     code.AppendLine(string.Format("{0}", index + 1));
-                    int iS = (int)Math.Round(Owner.audioFileReader.TotalTime.TotalMilliseconds / baseCanvasSize.Width * _mNodes.ElementAt(i).X);
-                    TimeSpan ss = TimeSpan.FromTicks(iS * 10000L);
-                    string sss = string.Format("{0:d2}:{1:d2}:{2:d2},{3:d3}", ss.Hours, ss.Minutes, ss.Seconds, ss.Milliseconds);
-                    iS = (int)Math.Round(Owner.audioFileReader.TotalTime.TotalMilliseconds / baseCanvasSize.Width * _mNodes.ElementAt(i + 1).X);
-                    ss = TimeSpan.FromTicks(iS * 10000L);
-                    string eee = string.Format("{0:d2}:{1:d2}:{2:d2},{3:d3}", ss.Hours, ss.Minutes, ss.Seconds, ss.Milliseconds);
+                    int ms = (int)Math.Round(Owner.audioFileReader.TotalTime.TotalMilliseconds / baseCanvasSize.Width * _mNodes.ElementAt(i).X);
+                    TimeSpan time = TimeSpan.FromTicks(ms * 10000L);
+                    string start = string.Format("{0:d2}:{1:d2}:{2:d2},{3:d3}", time.Hours, time.Minutes, time.Seconds, time.Milliseconds);
+                    ms = (int)Math.Round(Owner.audioFileReader.TotalTime.TotalMilliseconds / baseCanvasSize.Width * _mNodes.ElementAt(i + 1).X);
+                    time = TimeSpan.FromTicks(ms * 10000L);
+                    string end = string.Format("{0:d2}:{1:d2}:{2:d2},{3:d3}", time.Hours, time.Minutes, time.Seconds, time.Milliseconds);
 
-                    code.AppendLine(string.Format("{0} --> {1}", sss, eee));
+                    code.AppendLine(string.Format("{0} --> {1}", start, end));
                     if (fastColoredTextBox1.LineInfos.Count > index)
                     {
                         code.AppendLine(fastColoredTextBox1.GetLineText(index));
